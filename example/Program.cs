@@ -4,13 +4,20 @@ using System;
 using EVP;
 using UnityEngine;
 
-Console.WriteLine("1. Main menu, first start: the consent dialog");
-UserConscent consent = Scenes.Consent();
-Engine.RunFrame();
-Console.WriteLine($"dialog shown: {consent.consentDialaog.activeSelf}; Yes clicked");
-consent.yes.onClick.Invoke();
-Console.WriteLine($"Conscent_toggle {PlayerPrefs.GetInt("Conscent_toggle")}, UserBasedADS {PlayerPrefs.GetInt("UserBasedADS")}, dialog shown: {consent.consentDialaog.activeSelf}\nA later start:");
-Application.LoadLevel(0);
+Console.WriteLine("1. Main menu: the consent dialog");
+UserConscent consent;
+foreach (string answer in new[] { "Yes", "No" })
+{
+    Console.WriteLine($"A first start, with no stored answer (as on a fresh install), answered {answer}:");
+    PlayerPrefs.SetInt("Conscent_toggle", 0);
+    consent = Scenes.Consent();
+    Engine.RunFrame();
+    Console.WriteLine($"dialog shown: {consent.consentDialaog.activeSelf}; {answer} clicked");
+    (answer == "Yes" ? consent.yes : consent.no).onClick.Invoke();
+    Console.WriteLine($"Conscent_toggle {PlayerPrefs.GetInt("Conscent_toggle")}, UserBasedADS {PlayerPrefs.GetInt("UserBasedADS")}, dialog shown: {consent.consentDialaog.activeSelf}");
+    Application.LoadLevel(0);
+}
+Console.WriteLine("A later start:");
 consent = Scenes.Consent();
 Engine.RunFrame();
 Console.WriteLine($"dialog shown: {consent.consentDialaog.activeSelf}\n\nVehicle selection");
