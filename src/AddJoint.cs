@@ -53,8 +53,8 @@ public class AddJoint : MonoBehaviour {
         joint.swing1Limit = limit;
 
         SoftJointLimit limit2 = joint.swing2Limit;
-        // Swing limits are symmetric, so the negative value has the same effect as 60 degrees.
-        limit2.limit = -60.0f;
+        // Swing limits are symmetric and run from 0 to 177 degrees, so 60 allows 60 degrees either way.
+        limit2.limit = 60.0f;
         joint.swing2Limit = limit2;
         #endregion
 

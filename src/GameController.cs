@@ -8,6 +8,12 @@ public class GameController : MonoBehaviour {
 	public GameObject[] gameOverMessages; // one message per reason the game can end
 	public AudioClip crashSound;
 
+	// A static survives scene loads, so each level starts with the game not over.
+	void Start ()
+	{
+		IsGameOver = false;
+	}
+
 	public void GameOverMessage(int reason)
 	{
 		IsGameOver = true;

@@ -85,7 +85,7 @@ public class JobTests
         Assert.Contains("Truck plays Sounds/jointBeep", Log(() => course = Coupled()));
         AddJoint joint = course.GetComponent<AddJoint>();
         CharacterJoint made = course.GetComponent<CharacterJoint>();
-        Assert.Equal((joint.trailer, joint.anchoPosition, 60f, -60f), (made.connectedBody, made.anchor, made.swing1Limit.limit, made.swing2Limit.limit));
+        Assert.Equal((joint.trailer, joint.anchoPosition, 60f, 60f), (made.connectedBody, made.anchor, made.swing1Limit.limit, made.swing2Limit.limit));
         Assert.Equal((joint.joinedPosition.transform.position, joint.joinedPosition.transform.rotation), (course.transform.position, course.transform.rotation));
         Assert.Null(joint.trailer.GetComponent<BoxCollider>());
         Assert.Null(GameObject.FindWithTag("Near").GetComponent<BoxCollider>());
@@ -145,7 +145,8 @@ public class JobTests
     [Fact]
     public void ABoxTouchingAnUntaggedColliderEndsTheGame()
     {
-        GameController.IsGameOver = GameController.IsGamePaused = false;
+        GameController.IsGameOver = true; // left over from an earlier round
+        GameController.IsGamePaused = false;
         WayPointChange course = Coupled();
         string log = Log(() => course.gameObject.SendMessage("OnCollisionStay", Scenes.Crash()));
         Assert.True(GameController.IsGameOver);
