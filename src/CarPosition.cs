@@ -18,24 +18,24 @@ public class CarPosition : MonoBehaviour {
         posY = transform.localPosition.y;
 
         // These copies are not read by the motion below.
-        xx = transform.localPosition.x;
-        yy = transform.localPosition.z;
-        zz = transform.localPosition.y;
+        startPosX = transform.localPosition.x;
+        startPosZ = transform.localPosition.z;
+        startPosY = transform.localPosition.y;
 
-        _x = transform.localRotation.eulerAngles.x ;
-        _y = transform.localRotation.eulerAngles.y ;
-        _z = transform.localRotation.eulerAngles.z ;
+        startRotX = transform.localRotation.eulerAngles.x ;
+        startRotY = transform.localRotation.eulerAngles.y ;
+        startRotZ = transform.localRotation.eulerAngles.z ;
 
 
 	
 	}
 
 
-    private float xx, yy, zz;
+    private float startPosX, startPosZ, startPosY;
 
-    private float _x;
-    private float _y;
-    private float _z;
+    private float startRotX;
+    private float startRotY;
+    private float startRotZ;
 
 
     public bool done;
