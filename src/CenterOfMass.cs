@@ -10,7 +10,7 @@ public class CenterOfmass : MonoBehaviour {
 
         // The centre of mass is taken from com's local position, so com should be a direct child
         // of this body.
-        GetComponent<Rigidbody>().centerOfMass = com.transform.localPosition;
+        GetComponent<Rigidbody>().centerOfMass = com.localPosition;
 	
 	}
 	

@@ -18,7 +18,7 @@ public class UserConscent : MonoBehaviour {
 		else 
 		{
 			MainMenuScene.InitAllADs ();
-			this.consentDialaog.gameObject.SetActive (false);
+			this.consentDialaog.SetActive (false);
 		}
 	}
 	
@@ -33,14 +33,14 @@ public class UserConscent : MonoBehaviour {
 			PlayerPrefs.SetInt("Conscent_toggle",1);
 			PlayerPrefs.SetInt("UserBasedADS",1);
 			MainMenuScene.InitAllADs ();
-			this.consentDialaog.gameObject.SetActive (false);
+			this.consentDialaog.SetActive (false);
 		});
 
 		this.no.onClick.AddListener (()=>{
 			PlayerPrefs.SetInt("Conscent_toggle",1);
 			PlayerPrefs.SetInt("UserBasedADS",0);
 			MainMenuScene.InitAllADs ();
-			this.consentDialaog.gameObject.SetActive (false);
+			this.consentDialaog.SetActive (false);
 		});
 	}
 }

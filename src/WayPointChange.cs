@@ -27,7 +27,7 @@ public class WayPointChange : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider entered)
 	{
-		if(entered.GetComponent<Collider>().tag=="Box")
+		if(entered.tag=="Box")
 		{
 			// Hiding the box keeps it from counting twice.
 			entered.gameObject.SetActive(false);
