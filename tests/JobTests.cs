@@ -7,7 +7,7 @@ using Xunit;
 // The engine stand-in keeps its scene and PlayerPrefs in statics, so no two tests run at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test for each job of shared/JOBS.md, then the branches that the jobs rest on; scenes come from example/Scenes.cs.
+// One test for each thing the game does, then the branches that the jobs rest on; scenes come from example/Scenes.cs.
 public class JobTests
 {
     public JobTests() => Application.LoadLevel(0);
