@@ -47,7 +47,6 @@ namespace UnityEngine
         public bool activeSelf { get; private set; } = true;
 
         public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); scene.Add(this); }
-        public GameObject gameObject => this;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => activeSelf = value;
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
